@@ -1,0 +1,51 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class goHow : MonoBehaviour
+{
+	public AudioClip csound;
+	
+	public Sprite spriteImage;
+	
+	
+	/// <summary>
+	/// Forwards touches that begin this frame as OnMouseDown to the collider the ray hits.
+	/// </summary>
+	public virtual void Update()
+	{
+		RaycastHit raycastHit = default(RaycastHit);
+		int touchCount = Input.touchCount;
+		for (int i = 0; i < touchCount; i++)
+		{
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
+			{
+				Ray ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
+				if (Physics.Raycast(ray, out raycastHit))
+				{
+					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseDown");
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Shows the pressed sprite, plays the click after 0.25 s, then loads HowTo after another 0.25
+	/// s.
+	/// </summary>
+	public virtual IEnumerator OnMouseUp()
+	{
+		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage;
+		yield return new WaitForSeconds((float)0.25);
+		audio.PlayOneShot(csound);
+		yield return new WaitForSeconds((float)0.25);
+		Application.LoadLevel("HowTo");
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
