@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
@@ -31,6 +32,46 @@ public partial class Dodge : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "D2"))
 		{
 			StartCoroutine(Down());
+		}
+	}
+	
+	/// <summary>
+	/// Each move sets its tag at once, so Update starts it only once, and shows its sprite; after the
+	/// 0.75 s wind-up of a stab it returns to "U", unless a miss has set "KO".
+	/// </summary>
+	public virtual IEnumerator Left()
+	{
+		((Component)this).gameObject.tag = "L";
+		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = leftSprite;
+		yield return new WaitForSeconds(0.75f);
+		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "KO"))
+		{
+			((Component)this).gameObject.tag = "U";
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = upSprite;
+		}
+	}
+	
+	public virtual IEnumerator Right()
+	{
+		((Component)this).gameObject.tag = "R";
+		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = rightSprite;
+		yield return new WaitForSeconds(0.75f);
+		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "KO"))
+		{
+			((Component)this).gameObject.tag = "U";
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = upSprite;
+		}
+	}
+	
+	public virtual IEnumerator Down()
+	{
+		((Component)this).gameObject.tag = "D";
+		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = downSprite;
+		yield return new WaitForSeconds(0.75f);
+		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "KO"))
+		{
+			((Component)this).gameObject.tag = "U";
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = upSprite;
 		}
 	}
 	
