@@ -133,4 +133,25 @@ public class GameTests
 				Assert.Equal(tag, player.tag);
 			}
 	}
+
+	[Fact]
+	public void MissShowsTheGameOverScreenAndAgainStartsANewRound()
+	{
+		PlayerPrefs.SetInt("highScore", 7);
+		Application.LoadLevel("MainGame");
+		var gameover = Get<ChechDeath>("enemy").gameover;
+		Tap(WindUp());
+		Application.Play(0.8f);
+		WindUp();
+		Application.Play(1.8f);
+		Assert.True(gameover.activeSelf);
+		Application.Play(0.9f);
+		Assert.Equal("1", Get<GUIText>("final score").text);
+		Assert.Equal("7", Get<GUIText>("best score").text);
+		foreach (var removed in new[] { "score", "Left", "Right", "Down", "enemy" }) Assert.Null(GameObject.Find(removed));
+		Tap("again(Clone)");
+		Application.Play(0.55f);
+		Assert.NotNull(GameObject.Find("enemy"));
+		Assert.Equal("U", GameObject.Find("Player").tag);
+	}
 }
