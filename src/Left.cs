@@ -10,7 +10,7 @@ public class Left : MonoBehaviour
 	
 	/// <summary>
 	/// Turns each touch that begins this frame into a raycast from this object's camera and sends
-	/// OnMouseDown to whatever collider is hit.
+	/// OnMouseUp, a tap, to whatever collider is hit.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -23,7 +23,7 @@ public class Left : MonoBehaviour
 				Ray ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
 				if (Physics.Raycast(ray, out raycastHit))
 				{
-					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseDown");
+					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseUp");
 				}
 			}
 		}

@@ -13,7 +13,7 @@ public class goGame : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Forwards touches that begin this frame as OnMouseDown to the collider the ray hits.
+	/// Forwards touches that begin this frame as OnMouseUp, a tap, to the collider the ray hits.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -26,7 +26,7 @@ public class goGame : MonoBehaviour
 				Ray ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
 				if (Physics.Raycast(ray, out raycastHit))
 				{
-					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseDown");
+					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseUp");
 				}
 			}
 		}

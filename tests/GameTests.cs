@@ -14,7 +14,7 @@ public class GameTests
 	{
 		public int received;
 
-		public void OnMouseDown() => received++;
+		public void OnMouseUp() => received++;
 	}
 
 	static T Get<T>(string name) where T : Component => (T)GameObject.Find(name).GetComponent(typeof(T));
@@ -80,6 +80,20 @@ public class GameTests
 		Input.touches[0] = new Touch { phase = TouchPhase.Began, position = target.transform.position };
 		Application.Play(0.01f);
 		Assert.Equal(buttons, receiver.received);
+	}
+
+	[Fact]
+	public void TouchThatBeginsOnAButtonTapsIt()
+	{
+		Application.LoadLevel("Menu");
+		Input.touches.Add(new Touch { phase = TouchPhase.Began, position = GameObject.Find("Play").transform.position });
+		Application.Play(0.01f);
+		Input.touches.Clear();
+		Application.Play(0.5f);
+		Assert.Equal("MainGame", Application.loadedLevelName);
+		Input.touches.Add(new Touch { phase = TouchPhase.Began, position = GameObject.Find("Right").transform.position });
+		Application.Play(0.02f);
+		Assert.Equal("R", GameObject.Find("Player").tag);
 	}
 
 	[Fact]
