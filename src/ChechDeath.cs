@@ -33,9 +33,9 @@ public class ChechDeath : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Death()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		gameover.SetActive(true);
-		yield return new WaitForSeconds((float)0.833);
+		yield return new WaitForSeconds(0.833f);
 		UnityEngine.Object.Destroy(score);
 		UnityEngine.Object.Destroy(right);
 		UnityEngine.Object.Destroy(left);

@@ -21,15 +21,15 @@ public partial class Dodge : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "L2"))
+		if (RuntimeServices.EqualityOperator(gameObject.tag, "L2"))
 		{
 			StartCoroutine(Left());
 		}
-		if (RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "R2"))
+		if (RuntimeServices.EqualityOperator(gameObject.tag, "R2"))
 		{
 			StartCoroutine(Right());
 		}
-		if (RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "D2"))
+		if (RuntimeServices.EqualityOperator(gameObject.tag, "D2"))
 		{
 			StartCoroutine(Down());
 		}
@@ -41,36 +41,36 @@ public partial class Dodge : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Left()
 	{
-		((Component)this).gameObject.tag = "L";
+		gameObject.tag = "L";
 		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = leftSprite;
 		yield return new WaitForSeconds(0.75f);
-		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "KO"))
+		if (!RuntimeServices.EqualityOperator(gameObject.tag, "KO"))
 		{
-			((Component)this).gameObject.tag = "U";
+			gameObject.tag = "U";
 			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = upSprite;
 		}
 	}
 	
 	public virtual IEnumerator Right()
 	{
-		((Component)this).gameObject.tag = "R";
+		gameObject.tag = "R";
 		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = rightSprite;
 		yield return new WaitForSeconds(0.75f);
-		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "KO"))
+		if (!RuntimeServices.EqualityOperator(gameObject.tag, "KO"))
 		{
-			((Component)this).gameObject.tag = "U";
+			gameObject.tag = "U";
 			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = upSprite;
 		}
 	}
 	
 	public virtual IEnumerator Down()
 	{
-		((Component)this).gameObject.tag = "D";
+		gameObject.tag = "D";
 		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = downSprite;
 		yield return new WaitForSeconds(0.75f);
-		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, "KO"))
+		if (!RuntimeServices.EqualityOperator(gameObject.tag, "KO"))
 		{
-			((Component)this).gameObject.tag = "U";
+			gameObject.tag = "U";
 			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = upSprite;
 		}
 	}

@@ -23,7 +23,7 @@ public class Down : MonoBehaviour
 				Ray ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
 				if (Physics.Raycast(ray, out raycastHit))
 				{
-					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseUp");
+					raycastHit.transform.gameObject.SendMessage("OnMouseUp");
 				}
 			}
 		}

@@ -16,9 +16,9 @@ public class FadeIn : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3f);
 		UnityEngine.Object.Instantiate(fade);
-		yield return new WaitForSeconds((float)0.833);
+		yield return new WaitForSeconds(0.833f);
 		Application.LoadLevel("Menu");
 	}
 	

@@ -26,7 +26,7 @@ public class goGame : MonoBehaviour
 				Ray ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
 				if (Physics.Raycast(ray, out raycastHit))
 				{
-					((Component)raycastHit.transform).gameObject.SendMessage("OnMouseUp");
+					raycastHit.transform.gameObject.SendMessage("OnMouseUp");
 				}
 			}
 		}
@@ -39,9 +39,9 @@ public class goGame : MonoBehaviour
 	public virtual IEnumerator OnMouseUp()
 	{
 		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage;
-		yield return new WaitForSeconds((float)0.25);
+		yield return new WaitForSeconds(0.25f);
 		audio.PlayOneShot(csound);
-		yield return new WaitForSeconds((float)0.25);
+		yield return new WaitForSeconds(0.25f);
 		Application.LoadLevel("MainGame");
 	}
 	

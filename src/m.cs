@@ -58,14 +58,14 @@ public class m : MonoBehaviour
 	{
 		// The first stab comes one second after the start, then one every 1.5 s until
 		// CancelInvoke("Stab").
-		InvokeRepeating("Stab", (float)1, 1.5f);
+		InvokeRepeating("Stab", 1f, 1.5f);
 	}
 	
 	public virtual void Stab()
 	{
 		// Splits the range into thirds: up to 0.33 stabs right, up to 0.66 stabs left, and the
 		// rest stabs down. For example, 0.5 stabs left.
-		float num = UnityEngine.Random.Range((float)0, 1);
+		float num = UnityEngine.Random.Range(0f, 1f);
 		if (num <= 0.33f)
 		{
 			StartCoroutine(Right());
