@@ -4,7 +4,7 @@ using UnityEngine;
 using Boo.Lang.Runtime;
 
 [Serializable]
-public partial class Dodge : MonoBehaviour
+public class Dodge : MonoBehaviour
 {
 	public Sprite leftSprite;
 	

@@ -7,10 +7,6 @@ public class LoadScores : MonoBehaviour
     public GameObject score;
     public GameObject highscore;
 
-    public LoadScores()
-    {
-    }
-
     /// <summary>
     /// Unity runs this as a coroutine, so objects activate after the wait.
     /// </summary>
