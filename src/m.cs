@@ -49,12 +49,12 @@ public class m : MonoBehaviour
 	{
 		if (!onetime)
 		{
-			Stab1();
+			StartStabbing();
 			onetime = true;
 		}
 	}
 	
-	public virtual void Stab1()
+	public virtual void StartStabbing()
 	{
 		// The first stab comes one second after the start, then one every 1.5 s until
 		// CancelInvoke("Stab").
@@ -65,16 +65,16 @@ public class m : MonoBehaviour
 	{
 		// Splits the range into thirds: up to 0.33 stabs right, up to 0.66 stabs left, and the
 		// rest stabs down. For example, 0.5 stabs left.
-		float num = UnityEngine.Random.Range(0f, 1f);
-		if (num <= 0.33f)
+		float roll = UnityEngine.Random.Range(0f, 1f);
+		if (roll <= 0.33f)
 		{
 			StartCoroutine(Right());
 		}
-		if (num > 0.33f && num <= 0.66f)
+		if (roll > 0.33f && roll <= 0.66f)
 		{
 			StartCoroutine(Left());
 		}
-		if (num > 0.66f && num <= 1)
+		if (roll > 0.66f && roll <= 1)
 		{
 			StartCoroutine(Down());
 		}
